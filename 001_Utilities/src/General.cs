@@ -210,7 +210,7 @@ namespace Utilities
             // Decimal values have an integer numerator, and a base 10 denominator based on the exponent.
             // By factoring out powers of ten, it's possible to reduce the denominator, and shorten the value.
             // The bottom 32-bit bits is the first integer in the array returned by GetBits;
-            long lowBits = (bits[0] | (((long)bits[1]) >> 8));
+            long lowBits = ((uint)bits[0] | ((long)bits[1] << 32));
 
             while ((lowBits % 10) == 0)
             {

@@ -7,8 +7,6 @@ using System.Data.Objects;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Data.Entity;
-using Utils;
-using ExceptionUtils;
 
 #endregion
 

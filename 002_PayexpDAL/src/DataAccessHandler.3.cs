@@ -206,8 +206,8 @@ namespace PayexpDAL
             for (int j = 0; j < transactionMasterListUptoSelectedDate.Count; j++)
             {
                 TransactionMaster transactionMasterWithCurrentBalanceSet = transactionMasterListUptoSelectedDate[j];
-                // A row is kept only if both Id and HeadItemsId match an entry in the input list.
-                if (transactionMasterList.Where(t => t.Id.Equals(transactionMasterWithCurrentBalanceSet.Id) && t.HeadItemsId.Equals(transactionMasterWithCurrentBalanceSet.HeadItemsId)).FirstOrDefault() == null)
+                // A row is kept only if both Id and HeadDetailsLeafId match an entry in the input list.
+                if (transactionMasterList.Where(t => t.Id.Equals(transactionMasterWithCurrentBalanceSet.Id) && t.HeadDetailsLeafId.Equals(transactionMasterWithCurrentBalanceSet.HeadDetailsLeafId)).FirstOrDefault() == null)
                 {
                     transactionMasterListUptoSelectedDate.RemoveAt(j);
                     // Stepping back after RemoveAt makes the next check look at the element that

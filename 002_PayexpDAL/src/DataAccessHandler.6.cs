@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Utils;
 using System.Data.Objects;
 using System.Data.Objects.DataClasses;
 using System.Linq.Expressions;

@@ -252,7 +252,7 @@ namespace PayexpDAL
                 }
                 // This assumes the account appears among the current financial year's accounts.
                 // FirstOrDefault would give null otherwise.
-                BankAccount bankAccountForCurrentBalanceCheck = allBankAccountsWithBalances.Where(t => t.BankAccountsId == bankAccountsId).FirstOrDefault();
+                BankAccount bankAccountForCurrentBalanceCheck = allBankAccountsWithBalances.Where(t => t.Id == bankAccountsId).FirstOrDefault();
                 decimal availableBalance = bankAccountForCurrentBalanceCheck.AvailableBalance;
                 // The check is per account, so a surplus in one account never covers a shortfall
                 // in another.
@@ -606,17 +606,17 @@ namespace PayexpDAL
             if (latestTransactionMasterHistory == null)
             {
                 //Most likely a new entry
-                toBeSavedTransactionMasterHistory.ActionTaken = Utilities.ActionTaken.Added.ToString();
+                toBeSavedTransactionMasterHistory.ActionTaken = Utilities.ActionTaken.Insert.ToString();
                 toBeSavedTransactionMasterHistory.ChangedFields = 1;
             }
             else if (toBeSavedTransactionMasterHistory.IsDeleted)
             {
-                toBeSavedTransactionMasterHistory.ActionTaken = Utilities.ActionTaken.Deleted.ToString();
+                toBeSavedTransactionMasterHistory.ActionTaken = Utilities.ActionTaken.Delete.ToString();
                 toBeSavedTransactionMasterHistory.ChangedFields = 2;
             }
             else
             {
-                toBeSavedTransactionMasterHistory.ActionTaken = Utilities.ActionTaken.Edited.ToString();
+                toBeSavedTransactionMasterHistory.ActionTaken = Utilities.ActionTaken.Update.ToString();
                 int changedCount = 0;
                 // Two nulls count as equal; one null and one value count as a change.
                 if (!(latestTransactionMasterHistory.BankAccountsId == null && toBeSavedTransactionMasterHistory.BankAccountsId == null)
@@ -681,6 +681,62 @@ namespace PayexpDAL
                     changedCount = 1;
                 }
                 toBeSavedTransactionMasterHistory.ChangedFields = changedCount;
+            }
+        }
+
+        private void SetChangeDetails(TransactionMasterChequeDetailsHistory toBeSavedTransactionMasterChequeDetailsHistory, GalreLiaEntities context)
+        {
+            // Same rules as for the master's history, against the latest saved history row of the
+            // same cheque detail. Only the cheque flags of Utilities.ChangedFields are used here.
+            int chequeDetailsId = toBeSavedTransactionMasterChequeDetailsHistory.TransactionMasterChequeDetailsId;
+            TransactionMasterChequeDetailsHistory latestHistory = context.TransactionMasterChequeDetailsHistories.Where(t => t.TransactionMasterChequeDetailsId == chequeDetailsId).OrderByDescending(t => t.CreatedDate).FirstOrDefault();
+
+            if (latestHistory == null)
+            {
+                toBeSavedTransactionMasterChequeDetailsHistory.ActionTaken = Utilities.ActionTaken.Insert.ToString();
+                toBeSavedTransactionMasterChequeDetailsHistory.ChangedFields = (int)Utilities.ChangedFields.NoChange;
+            }
+            else if (toBeSavedTransactionMasterChequeDetailsHistory.IsDeleted)
+            {
+                toBeSavedTransactionMasterChequeDetailsHistory.ActionTaken = Utilities.ActionTaken.Delete.ToString();
+                toBeSavedTransactionMasterChequeDetailsHistory.ChangedFields = (int)Utilities.ChangedFields.Deleted;
+            }
+            else
+            {
+                toBeSavedTransactionMasterChequeDetailsHistory.ActionTaken = Utilities.ActionTaken.Update.ToString();
+                int changedCount = 0;
+                if (!Nullable.Equals(latestHistory.ChequeNumber, toBeSavedTransactionMasterChequeDetailsHistory.ChequeNumber))
+                {
+                    changedCount += (int)Utilities.ChangedFields.ChequeNumber;
+                }
+
+                // Only the date part is compared, as for the master's dates.
+                if (!Nullable.Equals(latestHistory.ChequeDate?.Date, toBeSavedTransactionMasterChequeDetailsHistory.ChequeDate?.Date))
+                {
+                    changedCount += (int)Utilities.ChangedFields.ChequeDate;
+                }
+
+                // Null and empty texts are treated as the same value.
+                if ((latestHistory.ChequeDrawnOnBank ?? string.Empty) != (toBeSavedTransactionMasterChequeDetailsHistory.ChequeDrawnOnBank ?? string.Empty))
+                {
+                    changedCount += (int)Utilities.ChangedFields.ChequeDrawnOnBank;
+                }
+
+                if ((latestHistory.Narration ?? string.Empty) != (toBeSavedTransactionMasterChequeDetailsHistory.Narration ?? string.Empty))
+                {
+                    changedCount += (int)Utilities.ChangedFields.ChequeNarration;
+                }
+
+                if (!latestHistory.ChequeAmount.Equals(toBeSavedTransactionMasterChequeDetailsHistory.ChequeAmount))
+                {
+                    changedCount += (int)Utilities.ChangedFields.ChequeAmount;
+                }
+
+                if (changedCount == 0)
+                {
+                    changedCount = (int)Utilities.ChangedFields.NoChange;
+                }
+                toBeSavedTransactionMasterChequeDetailsHistory.ChangedFields = changedCount;
             }
         }
     }
