@@ -102,6 +102,8 @@ namespace Payexp.Tests
         public void BankBalancesCountTheRightEntries()
         {
             BankAccount empty = AddBankAccount(context, "bankname_empty", 700);
+            Assert.Equal(3, Handler.GetAllBankAccounts(Utils.FinancialYear, context).Count);
+            Assert.Same(bankB, Handler.GetBankAccount(Utils.FinancialYear, "bankname_other", context));
             List<BankAccount> balances = Handler.SetBankBalances(new List<BankAccount> { bankA, empty }, context);
             Assert.Equal(10000m + 1000 - 300, bankA.AvailableBalance);
             Assert.Equal(10000m + 1000, bankA.ReonciledBalance);
