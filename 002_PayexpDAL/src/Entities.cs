@@ -26,7 +26,7 @@ namespace PayexpDAL
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="GalreLiaModel", Name="ApplicationSetting")]
-    public class ApplicationSetting : EntityObject
+    public partial class ApplicationSetting : EntityObject
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
@@ -140,7 +140,7 @@ namespace PayexpDAL
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="GalreLiaModel", Name="ChangedField")]
-    public class ChangedField : EntityObject
+    public partial class ChangedField : EntityObject
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
@@ -170,7 +170,7 @@ namespace PayexpDAL
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="GalreLiaModel", Name="ExpenseApprover")]
-    public class ExpenseApprover : EntityObject
+    public partial class ExpenseApprover : EntityObject
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
@@ -260,7 +260,7 @@ namespace PayexpDAL
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="GalreLiaModel", Name="FlatDetail")]
-    public class FlatDetail : EntityObject
+    public partial class FlatDetail : EntityObject
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
@@ -290,7 +290,7 @@ namespace PayexpDAL
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="GalreLiaModel", Name="HeadDefaultValue")]
-    public class HeadDefaultValue : EntityObject
+    public partial class HeadDefaultValue : EntityObject
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
@@ -557,7 +557,7 @@ namespace PayexpDAL
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="GalreLiaModel", Name="MemberBasic")]
-    public class MemberBasic : EntityObject
+    public partial class MemberBasic : EntityObject
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
@@ -586,7 +586,7 @@ namespace PayexpDAL
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="GalreLiaModel", Name="PayexpThickClientUser")]
-    public class PayexpThickClientUser : EntityObject
+    public partial class PayexpThickClientUser : EntityObject
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
@@ -650,7 +650,7 @@ namespace PayexpDAL
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="GalreLiaModel", Name="PettyCash")]
-    public class PettyCash : EntityObject
+    public partial class PettyCash : EntityObject
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
@@ -886,7 +886,7 @@ namespace PayexpDAL
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="GalreLiaModel", Name="PettyCashUsage")]
-    public class PettyCashUsage : EntityObject
+    public partial class PettyCashUsage : EntityObject
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
@@ -1051,7 +1051,7 @@ namespace PayexpDAL
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="GalreLiaModel", Name="SequenceNumber")]
-    public class SequenceNumber : EntityObject
+    public partial class SequenceNumber : EntityObject
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
@@ -1150,7 +1150,7 @@ namespace PayexpDAL
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="GalreLiaModel", Name="TransactionMaster")]
-    public class TransactionMaster : EntityObject
+    public partial class TransactionMaster : EntityObject
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
@@ -1600,7 +1600,7 @@ namespace PayexpDAL
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="GalreLiaModel", Name="TransactionMasterChequeDetail")]
-    public class TransactionMasterChequeDetail : EntityObject
+    public partial class TransactionMasterChequeDetail : EntityObject
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
@@ -1856,7 +1856,7 @@ namespace PayexpDAL
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="GalreLiaModel", Name="TransactionMasterChequeDetailsHistory")]
-    public class TransactionMasterChequeDetailsHistory : EntityObject
+    public partial class TransactionMasterChequeDetailsHistory : EntityObject
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
@@ -2175,7 +2175,7 @@ namespace PayexpDAL
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="GalreLiaModel", Name="TransactionMasterHistory")]
-    public class TransactionMasterHistory : EntityObject
+    public partial class TransactionMasterHistory : EntityObject
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
@@ -2653,7 +2653,7 @@ namespace PayexpDAL
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="GalreLiaModel", Name="TransactionType")]
-    public class TransactionType : EntityObject
+    public partial class TransactionType : EntityObject
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
