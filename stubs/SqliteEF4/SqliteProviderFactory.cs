@@ -51,16 +51,6 @@ namespace SqliteEF4
             return SQLiteFactory.Instance.CreateConnection();
         }
 
-        public override DbCommand CreateCommand()
-        {
-            return SQLiteFactory.Instance.CreateCommand();
-        }
-
-        public override DbParameter CreateParameter()
-        {
-            return SQLiteFactory.Instance.CreateParameter();
-        }
-
         public object GetService(Type serviceType)
         {
             return ((IServiceProvider)System.Data.SQLite.Linq.SQLiteProviderFactory.Instance).GetService(serviceType);
