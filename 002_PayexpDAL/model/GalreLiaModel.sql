@@ -153,7 +153,7 @@ CREATE TABLE [TransactionMasters] (
 
 CREATE TABLE [TransactionMasterChequeDetails] (
     [Id] INTEGER PRIMARY KEY AUTOINCREMENT,
-    [TransactionMasterId] INTEGER NOT NULL,
+    [TransactionMasterId] INTEGER,
     [IsActive] BIT NOT NULL,
     [ChequeAmount] DECIMAL NOT NULL,
     [ChequeDate] DATETIME,
@@ -171,7 +171,7 @@ CREATE TABLE [TransactionMasterChequeDetailsHistories] (
     [Id] INTEGER PRIMARY KEY AUTOINCREMENT,
     [TransactionMasterHistoryId] INTEGER NOT NULL,
     [TransactionMasterChequeDetailsId] INTEGER NOT NULL,
-    [TransactionMasterId] INTEGER NOT NULL,
+    [TransactionMasterId] INTEGER,
     [ChequeAmount] DECIMAL NOT NULL,
     [ChequeDate] DATETIME,
     [ChequeDrawnOnBank] NVARCHAR,

@@ -3,7 +3,7 @@ using System.Data.Objects.DataClasses;
 
 [assembly: EdmSchemaAttribute()]
 [assembly: EdmRelationshipAttribute("GalreLiaModel", "FK_TransactionMaster_BankAccounts", "BankAccount", RelationshipMultiplicity.ZeroOrOne, typeof(PayexpDAL.BankAccount), "TransactionMaster", RelationshipMultiplicity.Many, typeof(PayexpDAL.TransactionMaster), true)]
-[assembly: EdmRelationshipAttribute("GalreLiaModel", "FK_TransactionMasterChequeDetails_TransactionMaster", "TransactionMaster", RelationshipMultiplicity.One, typeof(PayexpDAL.TransactionMaster), "TransactionMasterChequeDetail", RelationshipMultiplicity.Many, typeof(PayexpDAL.TransactionMasterChequeDetail), true)]
+[assembly: EdmRelationshipAttribute("GalreLiaModel", "FK_TransactionMasterChequeDetails_TransactionMaster", "TransactionMaster", RelationshipMultiplicity.ZeroOrOne, typeof(PayexpDAL.TransactionMaster), "TransactionMasterChequeDetail", RelationshipMultiplicity.Many, typeof(PayexpDAL.TransactionMasterChequeDetail), true)]
 [assembly: EdmRelationshipAttribute("GalreLiaModel", "FK_PettyCash_TransactionMaster", "TransactionMaster", RelationshipMultiplicity.One, typeof(PayexpDAL.TransactionMaster), "PettyCash", RelationshipMultiplicity.Many, typeof(PayexpDAL.PettyCash), true)]
 [assembly: EdmRelationshipAttribute("GalreLiaModel", "FK_PettyCashUsage_PettyCash", "PettyCash", RelationshipMultiplicity.One, typeof(PayexpDAL.PettyCash), "PettyCashUsage", RelationshipMultiplicity.Many, typeof(PayexpDAL.PettyCashUsage), true)]
 [assembly: EdmRelationshipAttribute("GalreLiaModel", "FK_PettyCashUsage_TransactionMaster", "TransactionMaster", RelationshipMultiplicity.One, typeof(PayexpDAL.TransactionMaster), "PettyCashUsage", RelationshipMultiplicity.Many, typeof(PayexpDAL.PettyCashUsage), true)]
@@ -1622,9 +1622,9 @@ namespace PayexpDAL
         }
         private int _Id;
         
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public int TransactionMasterId
+        public global::System.Nullable<int> TransactionMasterId
         {
             get
             {
@@ -1637,7 +1637,7 @@ namespace PayexpDAL
                 this.ReportPropertyChanged("TransactionMasterId");
             }
         }
-        private int _TransactionMasterId;
+        private global::System.Nullable<int> _TransactionMasterId;
         
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [DataMemberAttribute()]
@@ -1912,9 +1912,9 @@ namespace PayexpDAL
         }
         private int _TransactionMasterChequeDetailsId;
         
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public int TransactionMasterId
+        public global::System.Nullable<int> TransactionMasterId
         {
             get
             {
@@ -1927,7 +1927,7 @@ namespace PayexpDAL
                 this.ReportPropertyChanged("TransactionMasterId");
             }
         }
-        private int _TransactionMasterId;
+        private global::System.Nullable<int> _TransactionMasterId;
         
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [DataMemberAttribute()]

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using PayexpDAL;
@@ -152,6 +153,34 @@ namespace Payexp.Tests
                 Save(context, unspent);
                 Assert.False(unspent.PettyCashes.Single().IsActive);
                 Assert.Equal(500m, Handler.GetAvailablePettyCash(context));
+            }
+        }
+
+        [Fact]
+        public void AnEntryReadWithARemovedChequeCanBeEditedAgain()
+        {
+            int entryId;
+            using (GalreLiaEntities context = new GalreLiaEntities())
+            {
+                BankAccount bank = AddBankAccount(context, "bankname_city", 10000);
+                AddSequenceNumbers(context, 0, 0);
+                TransactionMaster entry = Entry(Income, ChequeMode, 700, 1, bank.Id);
+                entry.TransactionMasterChequeDetails.Add(Cheque(111, 700, 1));
+                Save(context, entry);
+                entry.TransactionMasterChequeDetails.Single().IsActive = false;
+                Save(context, entry);
+                entryId = entry.Id;
+            }
+            using (GalreLiaEntities context = new GalreLiaEntities())
+            {
+                TransactionMaster entry = Handler.GetTransactionMasterListByIdList(new List<int> { entryId }, context).Single();
+                Assert.Empty(entry.TransactionMasterChequeDetails);
+                entry.Narration = "Edited";
+                Save(context, entry);
+            }
+            using (GalreLiaEntities context = new GalreLiaEntities())
+            {
+                Assert.Equal("Edited", Handler.GetTransactionMasterListByIdList(new List<int> { entryId }, context).Single().Narration);
             }
         }
     }
