@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Common;
 using System.Linq;
 using Utilities;
 using System.Data.Entity;
@@ -210,6 +211,20 @@ namespace PayexpDAL
             List<TransactionMaster> expenseChequeTransactionMasterList = tansactionMasterListToSave.Where(t => t.Head.Equals("head_expense") && t.TransactionModeValue.Equals("transaction_mode_cheque")).ToList();
             foreach (TransactionMaster expenseChequeTransactionMasterItem in expenseChequeTransactionMasterList)
             {
+                // A saved entry that stays active is already counted in the available balance at its
+                // stored amount, so that amount is given back to the stored account first and only
+                // the change is checked.
+                if (expenseChequeTransactionMasterItem.Id != 0 && expenseChequeTransactionMasterItem.IsActive)
+                {
+                    DbDataRecord storedValues = context.ObjectStateManager.GetObjectStateEntry(expenseChequeTransactionMasterItem).OriginalValues;
+                    if ((bool)storedValues["IsActive"] && storedValues["Head"].Equals("head_expense") && storedValues["BankAccountsId"] is int)
+                    {
+                        int storedBankAccountsId = (int)storedValues["BankAccountsId"];
+                        decimal amountSoFar;
+                        bankAccountsIdTransactionAmountDict.TryGetValue(storedBankAccountsId, out amountSoFar);
+                        bankAccountsIdTransactionAmountDict[storedBankAccountsId] = amountSoFar - (decimal)storedValues["TransactionAmount"];
+                    }
+                }
                 // The result is the net change per bank account. An active cheque adds its amount
                 // and a deactivated one gives it back. For example, a 5000 cheque added and a 2000
                 // cheque removed on the same account leave a net 3000 to check.

@@ -183,5 +183,23 @@ namespace Payexp.Tests
                 Assert.Equal("Edited", Handler.GetTransactionMasterListByIdList(new List<int> { entryId }, context).Single().Narration);
             }
         }
+
+        [Fact]
+        public void EditingASavedChequeExpenseChecksOnlyTheChangeAgainstTheBalance()
+        {
+            using (GalreLiaEntities context = new GalreLiaEntities())
+            {
+                BankAccount bank = AddBankAccount(context, "bankname_city", 3000);
+                AddSequenceNumbers(context, 0, 0);
+                TransactionMaster expense = Entry(Expense, ChequeMode, 2500, 1, bank.Id);
+                Save(context, expense);
+
+                expense.Narration = "Edited";
+                Save(context, expense);
+
+                expense.TransactionAmount = 3100;
+                Assert.Contains("falling short by Rs 100", Assert.Throws<DALException>(() => Save(context, expense)).Message);
+            }
+        }
     }
 }
