@@ -334,9 +334,8 @@ namespace PayexpDAL
                 {
                     //Handling the edit of amounts for the withdrawn petty cash amount. amount changes possible here.
                     decimal newPettyCashWithdrawalAmount = transactionMaster.TransactionAmount;
-                    // This sum covers every usage row of the withdrawal, whether it is active or
-                    // not.
-                    decimal usedUpPettyCash = pettyCashWithdrawal.PettyCashUsages.Sum(t => t.UsedUpAmount);
+                    // Only active usage rows count; a deleted cash expense has given its amount back.
+                    decimal usedUpPettyCash = pettyCashWithdrawal.PettyCashUsages.Where(t => t.IsActive).Sum(t => t.UsedUpAmount);
                     if (usedUpPettyCash > newPettyCashWithdrawalAmount)
                     {
                         databaseAccessErrors.Add(string.Format(Environment.NewLine + "The new amount of Rs {0} for the petty cash transaction is less than what has already been expended against this petty cash withdrawal and which is Rs {1}. Please correct your amount value.", newPettyCashWithdrawalAmount, usedUpPettyCash));

@@ -201,5 +201,25 @@ namespace Payexp.Tests
                 Assert.Contains("falling short by Rs 100", Assert.Throws<DALException>(() => Save(context, expense)).Message);
             }
         }
+
+        [Fact]
+        public void AWithdrawalIsLoweredToWhatItsActiveCashExpensesUsed()
+        {
+            using (GalreLiaEntities context = new GalreLiaEntities())
+            {
+                BankAccount bank = AddBankAccount(context, "bankname_city", 10000);
+                AddSequenceNumbers(context, 0, 0);
+                TransactionMaster withdrawal = Entry(Expense, Withdrawal, 500, 1, bank.Id), deleted = Entry(Expense, Cash, 300, 2);
+                Save(context, withdrawal);
+                Save(context, deleted);
+                Save(context, Entry(Expense, Cash, 200, 3));
+                deleted.IsActive = false;
+                Save(context, deleted);
+
+                withdrawal.TransactionAmount = 400;
+                Save(context, withdrawal);
+                Assert.Equal(200m, withdrawal.PettyCashes.Single().BalanceAmount);
+            }
+        }
     }
 }
