@@ -49,10 +49,10 @@ namespace PayexpDAL
             {
                 string pettyCashIdString = pettyCashId.ToString();
 
-                // This is a text match inside the stored id list, not a numeric comparison. A
-                // transaction that matches several of the given ids is added once per match, so
-                // the result can hold duplicate Ids.
-                var filterValuePettyCash = context.TransactionMasters.Where(t => t.PettyCashIdList.Contains(pettyCashIdString)).Select(r => r.Id);
+                // The whole id is matched within the comma-joined stored id list. A transaction
+                // that matches several of the given ids is added once per match, so the result can
+                // hold duplicate Ids.
+                var filterValuePettyCash = context.TransactionMasters.Where(t => ("," + t.PettyCashIdList + ",").Contains("," + pettyCashIdString + ",")).Select(r => r.Id);
                 if (filterValuePettyCash.Count() > 0)
                 {
                     transactionIdList.AddRange(filterValuePettyCash.ToList());

@@ -118,6 +118,23 @@ namespace Payexp.Tests
         }
 
         [Fact]
+        public void EntriesAreFoundByTheWholePettyCashId()
+        {
+            using (GalreLiaEntities context = new GalreLiaEntities())
+            {
+                BankAccount bank = AddBankAccount(context, "bankname_city", 10000);
+                AddSequenceNumbers(context, 0, 0);
+                Save(context, Enumerable.Range(1, 11).Select(day => Entry("head_expense", "transaction_mode_pettycashwithdrawal", 100, day, bank.Id)).ToArray());
+                TransactionMaster fromFirst = Entry("head_expense", "transaction_mode_cash", 100, 12);
+                Save(context, fromFirst);
+                Save(context, Entry("head_expense", "transaction_mode_cash", 900, 13));
+                Save(context, Entry("head_expense", "transaction_mode_cash", 100, 14));
+
+                Assert.Equal(new List<int> { fromFirst.Id }, Handler.GetTransactionMasterIdListByPettyCashIdList(new List<int> { 1 }, context));
+            }
+        }
+
+        [Fact]
         public void ChequeDetailsAreLinkedToTheirMasterAndTheirImagesWritten()
         {
             int masterId;
