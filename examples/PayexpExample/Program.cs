@@ -86,8 +86,14 @@ namespace PayexpExample
                 {
                     form.Shown += (sender, e) => PickAndPressOK(form, args[0]);
                 }
-                form.ShowDialog();
-                Console.WriteLine("Picked head: " + form.GetSelectedFullText());
+                if (form.ShowDialog() == DialogResult.OK)
+                {
+                    Console.WriteLine("Picked head: " + form.GetSelectedFullText());
+                }
+                else
+                {
+                    Console.WriteLine("No head was picked");
+                }
             }
         }
 
