@@ -125,10 +125,10 @@ namespace PayexpDAL
             Dictionary<string, byte[]> uploadedScannedChequeImages = new Dictionary<string, byte[]>();
             foreach (TransactionMasterChequeDetail transactionMasterChequeDetail in transactionMasterChequeDetailListToSave)
             {
-                // A TransactionMasterId of 0 means no master, and the detail is added unlinked.
+                // A TransactionMasterId of null or 0 means no master, and the detail is added unlinked.
                 // Otherwise an EntityKey is set so the detail points to the existing master
                 // without loading it.
-                if (transactionMasterChequeDetail.TransactionMasterId != 0)
+                if (transactionMasterChequeDetail.TransactionMasterId.HasValue && transactionMasterChequeDetail.TransactionMasterId != 0)
                 {
                     if (transactionMasterChequeDetail.TransactionMasterReference == null)
                     {

@@ -158,5 +158,18 @@ namespace Payexp.Tests
                 Assert.Equal(321, Handler.GetTransactionMasterListByIdList(new List<int> { masterId }, context).Single().TransactionMasterChequeDetails.Single().ChequeNumber);
             }
         }
+
+        [Fact]
+        public void AChequeDetailWithNoMasterIsSavedUnlinked()
+        {
+            using (GalreLiaEntities context = new GalreLiaEntities())
+            {
+                Handler.SaveNewTransactionMasterChequeDetailList(new List<TransactionMasterChequeDetail> { Cheque(1, 5, 1, "cheque-1.png") }, ImageFolder, context);
+            }
+            using (GalreLiaEntities context = new GalreLiaEntities())
+            {
+                Assert.Null(context.TransactionMasterChequeDetails.Single().TransactionMasterId);
+            }
+        }
     }
 }
