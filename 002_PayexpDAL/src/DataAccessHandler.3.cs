@@ -123,7 +123,8 @@ namespace PayexpDAL
 
             foreach (var cashExpenseTransactionMaster in transactionMasterList)
             {
-                totalUsedUpAmt = context.PettyCashUsages.Where(t => t.IsActive && t.PettyCashId.Equals(pettyCashIdForRollOverAmount) && t.TransactionMasterId.Equals(cashExpenseTransactionMaster.Id)).Sum(r => r.UsedUpAmount);
+                // Sum over no rows gives null, which counts as nothing used.
+                totalUsedUpAmt = context.PettyCashUsages.Where(t => t.IsActive && t.PettyCashId.Equals(pettyCashIdForRollOverAmount) && t.TransactionMasterId.Equals(cashExpenseTransactionMaster.Id)).Sum(r => (decimal?)r.UsedUpAmount) ?? 0;
                 cashExpenseTransactionMaster.RollOverAmount = cashExpenseTransactionMaster.TransactionAmount - totalUsedUpAmt;
 
             }
@@ -175,6 +176,7 @@ namespace PayexpDAL
             else
             {
                 transactionMasterListUptoSelectedDate.AddRange(context.TransactionMasters.Where(t => t.IsActive
+                && t.BankAccountsId.HasValue && t.BankAccountsId.Value.Equals(bankAccountsId)
                 && t.TransactionDate.CompareTo(maxDateTime) <= 0).OrderBy(m => m.TransactionDate).ToList());
             }
 

@@ -113,6 +113,7 @@ namespace Payexp.Tests
                 Assert.Equal(380m, Handler.GetAvailablePettyCash(context));
                 Assert.Equal(120m, Handler.GetPettyCashUsage(pettyCash.Id, context).Single().UsedUpAmount);
                 Assert.Equal(0m, Handler.SetRollOverAmount(new List<TransactionMaster> { expense }, pettyCash.Id, context).Single().RollOverAmount);
+                Assert.Equal(500m, Handler.SetRollOverAmount(new List<TransactionMaster> { withdrawal }, pettyCash.Id, context).Single().RollOverAmount);
                 Assert.Equal(new List<int> { expense.Id }, Handler.GetTransactionMasterIdListByPettyCashIdList(new List<int> { pettyCash.Id }, context));
             }
         }

@@ -122,7 +122,8 @@ namespace Payexp.Tests
         {
             List<TransactionMaster> result = Handler.SetCurrentBalance(new List<TransactionMaster> { withdrawal, donation }, false, bankA.Id, context);
             Assert.Equal(new[] { withdrawal.Id, donation.Id }, result.Select(t => t.Id));
-            Assert.Equal(new[] { 10000m + 1000 - 200 - 300, 10000m + 1000 }, result.Select(t => t.CurrentBalance));
+            // The 200 of rent, paid from bank B, does not run into bank A's balances.
+            Assert.Equal(new[] { 10000m + 1000 - 300, 10000m + 1000 }, result.Select(t => t.CurrentBalance));
 
             result = Handler.SetCurrentBalance(new List<TransactionMaster> { donation }, true, bankA.Id, context);
             Assert.Equal(11000m, result.Single().CurrentBalance);
