@@ -31,8 +31,9 @@ namespace PayexpDAL
             // added twice.
             if (transactionDateFrom != null && transactionDateTo != null && amountFrom != null && amountTo != null)
             {
-                // The id list is used as a filter only when it holds at least one id.
-                if (transactionMasterIdList.Count == 0)
+                // The id list is used as a filter whenever transaction types are given, so types
+                // that no master matches give an empty result.
+                if (string.IsNullOrEmpty(containsTheseTransactionTypes))
                 {
                     if (!string.IsNullOrEmpty(narration))
                     {
@@ -64,7 +65,7 @@ namespace PayexpDAL
             // missing.
             if (transactionDateFrom != null && transactionDateTo != null && (amountFrom == null || amountTo == null))
             {
-                if (transactionMasterIdList.Count == 0)
+                if (string.IsNullOrEmpty(containsTheseTransactionTypes))
                 {
                     if (!string.IsNullOrEmpty(narration))
                     {
@@ -92,7 +93,7 @@ namespace PayexpDAL
             // missing.
             if (amountFrom != null && amountTo != null && (transactionDateFrom == null || transactionDateTo == null))
             {
-                if (transactionMasterIdList.Count == 0)
+                if (string.IsNullOrEmpty(containsTheseTransactionTypes))
                 {
                     if (!string.IsNullOrEmpty(narration))
                     {
@@ -120,7 +121,7 @@ namespace PayexpDAL
             // text is given.
             if ((amountFrom == null || amountTo == null) && (transactionDateFrom == null || transactionDateTo == null) && !string.IsNullOrEmpty(narration))
             {
-                if (transactionMasterIdList.Count == 0)
+                if (string.IsNullOrEmpty(containsTheseTransactionTypes))
                 {
                     transactionMasterList.AddRange(context.TransactionMasters.Where(t => t.IsActive && t.Narration.ToLower().Trim().Contains(narration.ToLower().Trim())).ToList());
                 }

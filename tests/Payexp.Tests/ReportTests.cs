@@ -178,6 +178,7 @@ namespace Payexp.Tests
                 Assert.Equal(new[] { rent.Id, withdrawal.Id, undated.Id }, Handler.GetUnreconciledTransactionMasterList(true, reader).Select(t => t.Id));
                 Assert.Equal(new[] { rent.Id }, Handler.GetTransactionMasterListNOTUSED(null, null, null, null, null, " RENT ", reader).Select(t => t.Id));
                 Assert.Equal(new[] { donation.Id }, Handler.GetTransactionMasterListNOTUSED(Day(0), Day(12), 500, 2000, "[2]", null, reader).Select(t => t.Id));
+                Assert.Empty(Handler.GetTransactionMasterListNOTUSED(Day(0), Day(12), 500, 2000, "[99]", null, reader));
             }
         }
     }
