@@ -10,9 +10,10 @@ namespace PayexpDAL
     public sealed partial class DataAccessHandler
     {
         /// <summary>
-        /// Saves a mixed batch of entries. New entries get voucher or receipt numbers. Cash
-        /// expenses are split off and drawn against petty cash. Cheque expenses are checked against
-        /// bank balances. If any check fails, one DALException lists every error. Otherwise the
+        /// Saves a mixed batch of entries. New entries get voucher or receipt numbers. Cheque
+        /// expenses are checked against bank balances. Cash expenses are split off and, once the
+        /// other checks pass, drawn against petty cash. If any check fails, one DALException lists
+        /// the errors found. Otherwise the
         /// entries and a history row for each are saved, and changed cheque images are copied to
         /// disk last.
         /// </summary>
@@ -109,18 +110,18 @@ namespace PayexpDAL
                 }
             }
 
-            if (expenseCashTransactionMasterList.Count > 0)
-            {
-                // This path calls SaveChanges itself, before the cheque balance check below has
-                // run.
-                databaseAccessErrors.AddRange(SaveCashExpenseTransactionMasterList(expenseCashTransactionMasterList, context));
-            }
-
             //Check the expense transactions made by cheque against the bank balances
             databaseAccessErrors.AddRange(HandleChequeExpenseTransactions(tansactionMasterListToSave, context));
 
-            // Errors from the petty cash edit and delete step, the cash expense step and the
-            // cheque check are all gathered first, then reported together in one exception.
+            if (expenseCashTransactionMasterList.Count > 0 && databaseAccessErrors.Count == 0)
+            {
+                // This path calls SaveChanges itself, so it runs only once the petty cash edit and
+                // delete step and the cheque check have found nothing to refuse.
+                databaseAccessErrors.AddRange(SaveCashExpenseTransactionMasterList(expenseCashTransactionMasterList, context));
+            }
+
+            // Errors from the petty cash edit and delete step and the cheque check, or else from
+            // the cash expense step, are gathered first, then reported together in one exception.
             if (databaseAccessErrors.Count > 0)
             {
                 string errors = string.Join(Environment.NewLine, databaseAccessErrors.ToArray());

@@ -75,6 +75,10 @@ namespace Payexp.Tests
                 Assert.Contains("Rs 300 from City Bank", chequeShort.Message);
                 Assert.Contains("available balance is Rs 200", chequeShort.Message);
                 Assert.Contains("falling short by Rs 100", chequeShort.Message);
+
+                // A batch refused for its cheque saves none of its cash expenses either.
+                Assert.Throws<DALException>(() => Save(context, Entry(Expense, Cash, 100, 4), Entry(Expense, ChequeMode, 300, 4, bank.Id)));
+                Assert.Equal(800m, Handler.GetAvailablePettyCash(context));
             }
         }
 
