@@ -199,7 +199,7 @@ namespace Utilities
             int[] bits = Decimal.GetBits(dec);
 
             // Get the exponent, which is stored in bits 16 - 23.
-            int exponent = (bits[3] >> 16);
+            int exponent = (bits[3] >> 16) & 0xFF;
 
             // The exponent is the stored scale, which can include trailing zeros. The loop strips
             // them, so 1.50 (scale 2) counts as 1 place.
@@ -209,10 +209,11 @@ namespace Utilities
 
             // Decimal values have an integer numerator, and a base 10 denominator based on the exponent.
             // By factoring out powers of ten, it's possible to reduce the denominator, and shorten the value.
-            // The bottom 32-bit bits is the first integer in the array returned by GetBits;
-            long lowBits = ((uint)bits[0] | ((long)bits[1] << 32));
+            // The first three integers returned by GetBits hold the 96-bit integer, low bits first.
+            // Only zeros after the decimal point are stripped, so 100 (scale 0) counts as 0 places.
+            decimal lowBits = new decimal(bits[0], bits[1], bits[2], false, 0);
 
-            while ((lowBits % 10) == 0)
+            while (count > 0 && (lowBits % 10) == 0)
             {
                 count--;
                 lowBits = lowBits / 10;

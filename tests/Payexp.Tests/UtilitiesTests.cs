@@ -70,6 +70,8 @@ namespace Payexp.Tests
             Assert.False("0".ValidateAmountValue(2, out amount));
             Assert.Equal(1m, Utils.CountDecimalPlaces(1.50m));
             Assert.Equal(0m, Utils.CountDecimalPlaces(0.00m));
+            Assert.Equal(0m, Utils.CountDecimalPlaces(100m));
+            Assert.Equal(1m, Utils.CountDecimalPlaces(-1.50m));
         }
 
         [Fact]
@@ -83,6 +85,12 @@ namespace Payexp.Tests
             Assert.True(valid);
             Assert.Equal(42949672.96m, amount);
             Assert.Equal(3m, Utils.CountDecimalPlaces(4294967.296m));
+
+            // 184467440737095516.16 is 2^64 hundredths: all 64 low bits of its integer part are zero.
+            decimal places = -1;
+            check = Task.Run(() => places = Utils.CountDecimalPlaces(184467440737095516.16m));
+            Assert.True(check.Wait(TimeSpan.FromSeconds(10)), "CountDecimalPlaces did not return");
+            Assert.Equal(2m, places);
         }
 
         [Fact]
