@@ -98,7 +98,7 @@ namespace Utilities
       
         /// <summary>
         /// Validate whether the string passed in parameter represents a valid amount.  
-        /// That is it does not have more than two decimal places, and whether 
+        /// That is it does not have more than numberOfDecimalPlaces decimal places, and whether 
         /// it amount is greater than zero
         /// </summary>
         /// <param name="amountAsString"></param>
@@ -125,9 +125,9 @@ namespace Utilities
                 if (amount <= 0)
                     return false;
 
-                // At most two decimal places pass: "12.34" passes, "12.345" fails. Trailing zeros
-                // are not counted, so "12.500" passes.
-                if (Utils.CountDecimalPlaces(amount) < 3)
+                // At most numberOfDecimalPlaces places pass: with 2, "12.34" passes and "12.345"
+                // fails. Trailing zeros are not counted, so "12.500" passes.
+                if (Utils.CountDecimalPlaces(amount) <= numberOfDecimalPlaces)
                 {
                     parsedAmount = amount;
                     return true;
