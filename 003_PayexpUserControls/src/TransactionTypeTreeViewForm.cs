@@ -387,6 +387,10 @@ namespace PayexpUserControls
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                _context.Dispose();
+            }
             base.Dispose(disposing);
         }
         private void InitializeComponent()
