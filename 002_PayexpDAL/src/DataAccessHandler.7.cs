@@ -250,8 +250,9 @@ namespace PayexpDAL
             context.SaveChanges();
 
             //Now update the bank account statistics
-            string updatedBy = transactionListToReconile.FirstOrDefault<TransactionMaster>().UpdatedBy;
-            DateTime updatedDateTime = transactionListToReconile.FirstOrDefault<TransactionMaster>().UpdatedDate;
+            // An empty list gives null and DateTime.MinValue, which the block below never uses.
+            string updatedBy = transactionListToReconile.Select(t => t.UpdatedBy).FirstOrDefault();
+            DateTime updatedDateTime = transactionListToReconile.Select(t => t.UpdatedDate).FirstOrDefault();
             // The accounts are stamped and the statistics refreshed only when at least one
             // transaction received a BankDate.
             if (transactionListToReconile.Any(t => t.BankDate.HasValue))
