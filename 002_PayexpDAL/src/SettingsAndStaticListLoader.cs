@@ -122,8 +122,8 @@ namespace PayexpDAL
                     }
                 }
                 // These indexers throw KeyNotFoundException when a list type is absent from the
-                // database; the catch below then leaves any of these four lists not yet filled
-                // empty rather than failing start-up.
+                // database; the catch below then fills these four lists from the map rather than
+                // failing start-up, so only the absent type's list stays empty.
                 transactionModeList.AddRange(StaticListMap["transactionmode"]);
                 bankNameList.AddRange(StaticListMap["bankname"]);
                 chequeStatusList.AddRange(StaticListMap["chequestatus"]);
@@ -157,12 +157,20 @@ namespace PayexpDAL
                 {
                     staticListMap.Add("transactionmode", new List<StaticList>());
                 }
+                transactionModeList.Clear();
+                transactionModeList.AddRange(staticListMap["transactionmode"]);
+                bankNameList.Clear();
+                bankNameList.AddRange(staticListMap["bankname"]);
+                chequeStatusList.Clear();
+                chequeStatusList.AddRange(staticListMap["chequestatus"]);
+                headList.Clear();
+                headList.AddRange(staticListMap["head"]);
             }
         }
 
         /// <summary>
-        /// Each loader below clears its list before refilling it; if the query throws after the
-        /// clear, the list stays empty and the error is not reported.
+        /// Each loader below clears its list only once its query has returned; if the query
+        /// throws, the list keeps what it held and the error is not reported.
         /// </summary>
         public static void LoadExpenseApprovers()
         {
@@ -170,8 +178,9 @@ namespace PayexpDAL
             {
                 using (GalreLiaEntities dbEntiies = new GalreLiaEntities())
                 {
+                    List<ExpenseApprover> loadedExpenseApprovers = new DataAccessHandler().GetExpenseApproverList(dbEntiies);
                     expenseApproverList.Clear();
-                    expenseApproverList.AddRange(new DataAccessHandler().GetExpenseApproverList(dbEntiies));
+                    expenseApproverList.AddRange(loadedExpenseApprovers);
                 }
             }
             catch
@@ -187,9 +196,6 @@ namespace PayexpDAL
                 {
                     DataAccessHandler dataHandler = new DataAccessHandler();
 
-                    bankAccountList.Clear();
-                    bankAccountsStaticList.Clear();
-
                     List<BankAccount> tempBankAccounts = new List<BankAccount>();
                     // Accounts are fetched for Utils.FinancialYear as read at load time; a later
                     // change of year needs LoadBankAccounts to be called again.
@@ -197,6 +203,8 @@ namespace PayexpDAL
                     // Balances are computed once here, so they become stale after new transactions
                     // until this method runs again.
                     tempBankAccounts = dataHandler.SetBankBalances(tempBankAccounts, dbEntiies);
+                    bankAccountList.Clear();
+                    bankAccountsStaticList.Clear();
                     bankAccountList.AddRange(tempBankAccounts);
 
                     // Order matters: bankNameList is filled by LoadStaticList, so this must run
@@ -227,8 +235,9 @@ namespace PayexpDAL
             {
                 using (GalreLiaEntities dbEntiies = new GalreLiaEntities())
                 {
+                    List<ApplicationSetting> loadedApplicationSettings = new DataAccessHandler().GetAllApplicationSettings(dbEntiies);
                     applicationSettingList.Clear();
-                    applicationSettingList.AddRange(new DataAccessHandler().GetAllApplicationSettings(dbEntiies));
+                    applicationSettingList.AddRange(loadedApplicationSettings);
                 }
             }
             catch
@@ -242,8 +251,9 @@ namespace PayexpDAL
             {
                 using (GalreLiaEntities dbEntiies = new GalreLiaEntities())
                 {
+                    List<HeadDefaultValue> loadedHeadDefaultValues = new DataAccessHandler().GetAllHeadDefaultValues(dbEntiies);
                     headDefaultValueList.Clear();
-                    headDefaultValueList.AddRange(new DataAccessHandler().GetAllHeadDefaultValues(dbEntiies));
+                    headDefaultValueList.AddRange(loadedHeadDefaultValues);
                 }
             }
             catch
