@@ -13,9 +13,8 @@ namespace PayexpDAL
         /// Saves a mixed batch of entries. New entries get voucher or receipt numbers. Cheque
         /// expenses are checked against bank balances. Cash expenses are split off and, once the
         /// other checks pass, drawn against petty cash. If any check fails, one DALException lists
-        /// the errors found. Otherwise the
-        /// entries and a history row for each are saved, and changed cheque images are copied to
-        /// disk last.
+        /// the errors found. Otherwise the entries and a history row for each are saved, and
+        /// changed cheque images are copied to disk last.
         /// </summary>
         public void SaveTransactionMasterList(List<TransactionMaster> tansactionMasterListToSave, string scannedImagesRootFolderPath, GalreLiaEntities context)
         {
