@@ -621,12 +621,12 @@ namespace PayexpDAL
             {
                 //Most likely a new entry
                 toBeSavedTransactionMasterHistory.ActionTaken = Utilities.ActionTaken.Insert.ToString();
-                toBeSavedTransactionMasterHistory.ChangedFields = 1;
+                toBeSavedTransactionMasterHistory.ChangedFields = (int)Utilities.ChangedFields.NoChange;
             }
             else if (toBeSavedTransactionMasterHistory.IsDeleted)
             {
                 toBeSavedTransactionMasterHistory.ActionTaken = Utilities.ActionTaken.Delete.ToString();
-                toBeSavedTransactionMasterHistory.ChangedFields = 2;
+                toBeSavedTransactionMasterHistory.ChangedFields = (int)Utilities.ChangedFields.Deleted;
             }
             else
             {
@@ -636,42 +636,42 @@ namespace PayexpDAL
                 if (!(latestTransactionMasterHistory.BankAccountsId == null && toBeSavedTransactionMasterHistory.BankAccountsId == null)
                     && !(latestTransactionMasterHistory.BankAccountsId != null && toBeSavedTransactionMasterHistory.BankAccountsId != null && ((int)latestTransactionMasterHistory.BankAccountsId).Equals(toBeSavedTransactionMasterHistory.BankAccountsId)))
                 {
-                    changedCount += 4;
+                    changedCount += (int)Utilities.ChangedFields.BankAccountsId;
                 }
 
                 if (!latestTransactionMasterHistory.TransactionModeValue.Equals(toBeSavedTransactionMasterHistory.TransactionModeValue))
                 {
-                    changedCount += 8;
+                    changedCount += (int)Utilities.ChangedFields.TransactionModeValue;
                 }
 
                 // Only the date part is compared, so a time-of-day difference alone is not a
                 // change.
                 if (!latestTransactionMasterHistory.TransactionDate.Date.Equals(toBeSavedTransactionMasterHistory.TransactionDate.Date))
                 {
-                    changedCount += 16;
+                    changedCount += (int)Utilities.ChangedFields.TransactionDate;
                 }
 
                 if (!(latestTransactionMasterHistory.BankDate == null && toBeSavedTransactionMasterHistory.BankDate == null)
                     && !(latestTransactionMasterHistory.BankDate != null && toBeSavedTransactionMasterHistory.BankDate != null && ((DateTime)latestTransactionMasterHistory.BankDate).Date.Equals(((DateTime)toBeSavedTransactionMasterHistory.BankDate).Date)))
                 {
-                    changedCount += 32;
+                    changedCount += (int)Utilities.ChangedFields.BankDate;
                 }
 
                 if (!latestTransactionMasterHistory.TransactionAmount.Equals(toBeSavedTransactionMasterHistory.TransactionAmount))
                 {
-                    changedCount += 64;
+                    changedCount += (int)Utilities.ChangedFields.TransactionAmount;
                 }
 
                 // Null and empty narrations are treated as the same value.
                 if (!(string.IsNullOrEmpty(latestTransactionMasterHistory.Narration) && string.IsNullOrEmpty(toBeSavedTransactionMasterHistory.Narration))
                     && !(!string.IsNullOrEmpty(latestTransactionMasterHistory.Narration) && !string.IsNullOrEmpty(toBeSavedTransactionMasterHistory.Narration) && latestTransactionMasterHistory.Narration.Equals(toBeSavedTransactionMasterHistory.Narration)))
                 {
-                    changedCount += 128;
+                    changedCount += (int)Utilities.ChangedFields.Narration;
                 }
 
                 if (!Utils.IsCommaSeparatedListIdentical(latestTransactionMasterHistory.HeadDetailsHierarchyIdList, toBeSavedTransactionMasterHistory.HeadDetailsHierarchyIdList))
                 {
-                    changedCount += 256;
+                    changedCount += (int)Utilities.ChangedFields.HeadDetails;
                 }
 
                 // The list comparison ignores how Utils.IsCommaSeparatedListIdentical treats
@@ -679,12 +679,12 @@ namespace PayexpDAL
                 if (!(string.IsNullOrEmpty(latestTransactionMasterHistory.PettyCashIdList) && string.IsNullOrEmpty(toBeSavedTransactionMasterHistory.PettyCashIdList))
                     && !(!string.IsNullOrEmpty(latestTransactionMasterHistory.PettyCashIdList) && !string.IsNullOrEmpty(toBeSavedTransactionMasterHistory.PettyCashIdList) && Utils.IsCommaSeparatedListIdentical(latestTransactionMasterHistory.PettyCashIdList, toBeSavedTransactionMasterHistory.PettyCashIdList)))
                 {
-                    changedCount += 512;
+                    changedCount += (int)Utilities.ChangedFields.PettyCashDetails;
                 }
                 if (!(string.IsNullOrEmpty(latestTransactionMasterHistory.ExpenseApproverIdList) && string.IsNullOrEmpty(toBeSavedTransactionMasterHistory.ExpenseApproverIdList))
                     && !(!string.IsNullOrEmpty(latestTransactionMasterHistory.ExpenseApproverIdList) && !string.IsNullOrEmpty(toBeSavedTransactionMasterHistory.ExpenseApproverIdList) && Utils.IsCommaSeparatedListIdentical(latestTransactionMasterHistory.ExpenseApproverIdList, toBeSavedTransactionMasterHistory.ExpenseApproverIdList)))
                 {
-                    changedCount += 1024;
+                    changedCount += (int)Utilities.ChangedFields.ExpenseApproverList;
                 }
 
                 // An edit with no detected field change is still stored as 1, never 0, so
@@ -692,7 +692,7 @@ namespace PayexpDAL
                 if (changedCount == 0)
                 {
                     //IMPORTANT
-                    changedCount = 1;
+                    changedCount = (int)Utilities.ChangedFields.NoChange;
                 }
                 toBeSavedTransactionMasterHistory.ChangedFields = changedCount;
             }
