@@ -162,11 +162,9 @@ namespace Utilities
             }
 
            // correct the upper limit of the range if it exceeds today
-            var _upperRange1 = _upperRange.Date;
-
             // Week and month presets reach into the future, so the end is capped at the end of
             // today; ranges never extend past today.
-            if(_upperRange1.CompareTo(DateTime.Today.Date) > 0)
+            if(_upperRange.Date.CompareTo(DateTime.Today.Date) > 0)
             _upperRange = DateTime.Today.Date.Add(new TimeSpan(0, 23, 59, 59, 999));
         }
       }

@@ -39,13 +39,13 @@ namespace Utilities
         /// </summary>
         public static string FirstLetterUpperCaseRestLowerCase(this string inputString)
         {
-            var temp = inputString.ToLower();
+            var lowerCaseString = inputString.ToLower();
 
-            var temp1 =temp.Substring(0, 1);
+            var firstLetter = lowerCaseString.Substring(0, 1);
 
-            temp1 =  temp1.ToUpper();
+            firstLetter = firstLetter.ToUpper();
 
-            return temp1 + temp.Remove(0, 1);
+            return firstLetter + lowerCaseString.Remove(0, 1);
         }
 
         /// <summary>
@@ -53,16 +53,16 @@ namespace Utilities
         /// </summary>
         public static string GetSquareBracketedCommaSeparatedString(this List<int>integerList)
          {
-            var temp = new List<string>();
-            integerList.ForEach(t =>temp.Add("[" +  t.ToString() + "]"));
-            return string.Join(",", temp.ToArray());
+            var bracketedIntegers = new List<string>();
+            integerList.ForEach(t =>bracketedIntegers.Add("[" +  t.ToString() + "]"));
+            return string.Join(",", bracketedIntegers.ToArray());
          }
 
         public static List<string> GetStringListFromIntegerList(this List<int> integerList)
         {
-            var temp = new List<string>();
-            integerList.ForEach(t => temp.Add(t.ToString()));
-            return temp;
+            var stringList = new List<string>();
+            integerList.ForEach(t => stringList.Add(t.ToString()));
+            return stringList;
         }
 
         /// <summary>

@@ -126,8 +126,7 @@ namespace Utilities
 
             if (errorCount > 0)
             {
-                FileCopyException fileCopyException = new FileCopyException("There was an error saving one or more of the uploaded files. It could possible because the content was not captured properly or there is not enough disk space.");
-                throw fileCopyException;
+                throw new FileCopyException("There was an error saving one or more of the uploaded files. It could possible because the content was not captured properly or there is not enough disk space.");
             }
         }
 
@@ -191,9 +190,9 @@ namespace Utilities
         public static decimal CountDecimalPlaces(decimal dec)
         {
             // A zero is reported as having 0 places without inspecting its scale.
-            if (dec == (decimal)0.0)
+            if (dec == 0)
             {
-                return (decimal)0.0;
+                return 0;
             }
             // Get the bits for this Decimal.
             int[] bits = Decimal.GetBits(dec);
