@@ -1,4 +1,3 @@
-using PayexpDAL;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -181,8 +180,7 @@ namespace PayexpDAL
             }
 
 
-            decimal fyOpeningBalance = bankAccount.FinancialYearOpeningBalance;
-            decimal balanceTransactionWise = fyOpeningBalance; //variable
+            decimal balanceTransactionWise = bankAccount.FinancialYearOpeningBalance;
 
 
             #region

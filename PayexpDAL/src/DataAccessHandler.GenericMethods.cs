@@ -23,8 +23,7 @@ namespace PayexpDAL
             // pageNumber is passed straight to Skip, so it counts rows, not pages. For example,
             // pageNumber 20 with numberOfRecords 10 returns the 21st to 30th newest active
             // entries.
-            List<PettyCash> pettyCashList = context.PettyCashes.Where(r => r.IsActive).OrderByDescending(t => (t.CreatedDate)).Skip(pageNumber).Take(numberOfRecords).ToList<PettyCash>();
-            return pettyCashList;
+            return context.PettyCashes.Where(r => r.IsActive).OrderByDescending(t => t.CreatedDate).Skip(pageNumber).Take(numberOfRecords).ToList<PettyCash>();
         }
 
         public decimal GetAvailablePettyCash(GalreLiaEntities context)
@@ -100,7 +99,7 @@ namespace PayexpDAL
         public List<StaticList> GetListValuesByListType(string listType, GalreLiaEntities context)
         {
             // ListType is compared case-insensitively, so "Bank" and "bank" return the same rows.
-            return context.StaticLists.Where(t => t.ListType.ToLower().Equals(listType.ToLower()) && t.IsActive).Select(r => r).ToList<StaticList>();
+            return context.StaticLists.Where(t => t.ListType.ToLower().Equals(listType.ToLower()) && t.IsActive).ToList<StaticList>();
         }
 
         public List<string> GetDistinctListTypes(GalreLiaEntities context)
@@ -111,7 +110,7 @@ namespace PayexpDAL
 
         public List<StaticList> GetListValuesByCode(List<string> listCodes, GalreLiaEntities context)
         {
-            return context.StaticLists.Where(t => listCodes.Contains(t.ListItemCode) && t.IsActive).Select(r => r).ToList<StaticList>();
+            return context.StaticLists.Where(t => listCodes.Contains(t.ListItemCode) && t.IsActive).ToList<StaticList>();
         }
 
         public List<PettyCashUsage> GetPettyCashUsage(int pettyCashId, GalreLiaEntities context)
@@ -186,7 +185,7 @@ namespace PayexpDAL
                 var reconciledTransactions = context.TransactionMasters.Where(t => t.IsActive && t.BankAccountsId.HasValue && t.BankDate.HasValue && t.BankAccountsId.Value.Equals(reconciledBankAccount.Id));
                 // If no transaction has a BankDate, the date is reset to null so an old value does
                 // not linger.
-                TransactionMaster latestReconciledTransaction = reconciledTransactions.OrderByDescending(t => (t.BankDate.Value)).FirstOrDefault<TransactionMaster>();
+                TransactionMaster latestReconciledTransaction = reconciledTransactions.OrderByDescending(t => t.BankDate.Value).FirstOrDefault<TransactionMaster>();
                 if (latestReconciledTransaction != null)
                 {
                     reconciledBankAccount.LatestReconciledTransactionBankDate = latestReconciledTransaction.BankDate.Value;
@@ -198,7 +197,7 @@ namespace PayexpDAL
 
                 // Last activity is the newest UpdatedDate among the reconciled transactions, which
                 // is not necessarily the one with the latest bank date.
-                TransactionMaster lastReconciliationTransaction = reconciledTransactions.OrderByDescending(t => (t.UpdatedDate)).FirstOrDefault<TransactionMaster>();
+                TransactionMaster lastReconciliationTransaction = reconciledTransactions.OrderByDescending(t => t.UpdatedDate).FirstOrDefault<TransactionMaster>();
                 if (lastReconciliationTransaction != null)
                 {
                     reconciledBankAccount.LastReconciliationActivityDate = lastReconciliationTransaction.UpdatedDate;
@@ -210,11 +209,9 @@ namespace PayexpDAL
 
                 // Transactions with a null BankAccountsId never match this filter, so they are not
                 // counted against any account.
-                int noOfUnreconciledExpenseTransactions = context.TransactionMasters.Where(t => t.IsActive && !t.BankDate.HasValue && t.BankAccountsId.Value.Equals(reconciledBankAccount.Id) && t.Head.Equals("head_expense")).Count();
-                reconciledBankAccount.NoOfUnreconciledExpenseTransactions = noOfUnreconciledExpenseTransactions;
+                reconciledBankAccount.NoOfUnreconciledExpenseTransactions = context.TransactionMasters.Where(t => t.IsActive && !t.BankDate.HasValue && t.BankAccountsId.Value.Equals(reconciledBankAccount.Id) && t.Head.Equals("head_expense")).Count();
 
-                int noOfUnreconciledIncomeTransactions = context.TransactionMasters.Where(t => t.IsActive && !t.BankDate.HasValue && t.BankAccountsId.Value.Equals(reconciledBankAccount.Id) && t.Head.Equals("head_income")).Count();
-                reconciledBankAccount.NoOfUnreconciledIncomeTransactions = noOfUnreconciledIncomeTransactions;
+                reconciledBankAccount.NoOfUnreconciledIncomeTransactions = context.TransactionMasters.Where(t => t.IsActive && !t.BankDate.HasValue && t.BankAccountsId.Value.Equals(reconciledBankAccount.Id) && t.Head.Equals("head_income")).Count();
 
             }
 

@@ -131,8 +131,7 @@ namespace PayexpDAL
             //Set the cheque details to be inactive
             foreach (TransactionMaster transactionMaster in tansactionMasterListToSave.Where(t => !t.IsActive))
             {
-                TransactionMaster currentTransactionMaster = transactionMaster;
-                foreach (TransactionMasterChequeDetail transactionMasterChequeDetail in currentTransactionMaster.TransactionMasterChequeDetails)
+                foreach (TransactionMasterChequeDetail transactionMasterChequeDetail in transactionMaster.TransactionMasterChequeDetails)
                 {
                     transactionMasterChequeDetail.IsActive = false;
                 }
@@ -142,12 +141,11 @@ namespace PayexpDAL
             Dictionary<string, byte[]> scannedChequeImagesAndFileInfoDict = new Dictionary<string, byte[]>();
             foreach (TransactionMaster transactionMaster in tansactionMasterListToSave)
             {
-                TransactionMaster currentTransactionMaster = transactionMaster;
-                if (currentTransactionMaster.Id == 0)
+                if (transactionMaster.Id == 0)
                 {
-                    context.TransactionMasters.AddObject(currentTransactionMaster);
+                    context.TransactionMasters.AddObject(transactionMaster);
                 }
-                foreach (TransactionMasterChequeDetail transactionMasterChequeDetail in currentTransactionMaster.TransactionMasterChequeDetails.Where(t => t.FileContentChanged))
+                foreach (TransactionMasterChequeDetail transactionMasterChequeDetail in transactionMaster.TransactionMasterChequeDetails.Where(t => t.FileContentChanged))
                 {
                     // If two cheque details share an image path, the first content found for that
                     // path is kept.
@@ -165,15 +163,13 @@ namespace PayexpDAL
             //Save the transaction master history details
             foreach (TransactionMaster transactionMaster in tansactionMasterListToSave)
             {
-                TransactionMaster currentTransactionMaster = transactionMaster;
-                TransactionMasterHistory newTransactionMasterHistory = CreateTransactionMasterHistoryObject(currentTransactionMaster, context);
+                TransactionMasterHistory newTransactionMasterHistory = CreateTransactionMasterHistoryObject(transactionMaster, context);
                 context.TransactionMasterHistories.AddObject(newTransactionMasterHistory);
             }
             
             foreach (TransactionMaster transactionMaster in expenseCashTransactionMasterList)
             {
-                TransactionMaster currentTransactionMaster = transactionMaster;
-                TransactionMasterHistory newTransactionMasterHistory = CreateTransactionMasterHistoryObject(currentTransactionMaster, context);
+                TransactionMasterHistory newTransactionMasterHistory = CreateTransactionMasterHistoryObject(transactionMaster, context);
                 context.TransactionMasterHistories.AddObject(newTransactionMasterHistory);
             }
 

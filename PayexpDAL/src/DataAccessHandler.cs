@@ -10,11 +10,8 @@ namespace PayexpDAL
     {
         public PayexpThickClientUser IsUserValid(string userName, string base64EncodedPassword, GalreLiaEntities context)
         {
-            var m =
-                context.PayexpThickClientUsers.Where(
+            return context.PayexpThickClientUsers.Where(
                     t => t.UserName.ToLower().Trim().Equals(userName.ToLower().Trim()) && t.Password.Equals(base64EncodedPassword)).FirstOrDefault();
-
-            return m;
         }
 
         public bool AddUser(string userName, string base64EncodedPassword, GalreLiaEntities context)
@@ -40,31 +37,27 @@ namespace PayexpDAL
 
         public List<TransactionType> GetAllTransactionTypeList(GalreLiaEntities context)
         {
-            var m = context.TransactionTypes.Select(t => t).ToList();
-            return m;
+            return context.TransactionTypes.ToList();
         }
 
         public List<TransactionType> GetTransactionTypeList(int parentId, GalreLiaEntities context)
         {
-            var m = context.TransactionTypes.Where(t => t.ParentId == parentId).ToList();
-            return m;
+            return context.TransactionTypes.Where(t => t.ParentId == parentId).ToList();
         }
 
         public List<TransactionType> GetTransactionTypeListByIdList(List<int> idList, GalreLiaEntities context)
         {
-            var m = (from t in context.TransactionTypes where idList.Contains(t.Id) select t).ToList();
-
-            return m;
+            return (from t in context.TransactionTypes where idList.Contains(t.Id) select t).ToList();
         }
 
         // no inactive entity/child entity should be returned
         public List<TransactionMaster> GetTransactionMasterListByIdList(List<int> idList, GalreLiaEntities context)
         {
-            var m = (context.TransactionMasters.Include("TransactionMasterChequeDetails").Where(t => idList.Contains(t.Id) && t.IsActive).OrderByDescending(t => t.TransactionDate)).ToList();
+            var transactionMasterList = (context.TransactionMasters.Include("TransactionMasterChequeDetails").Where(t => idList.Contains(t.Id) && t.IsActive).OrderByDescending(t => t.TransactionDate)).ToList();
 
-            RemoveDeletedChildEntriesFromTransactionMaster(m);
+            RemoveDeletedChildEntriesFromTransactionMaster(transactionMasterList);
 
-            return m;
+            return transactionMasterList;
         }
 
         public List<TransactionMasterHistory> GetTransactionMasterHistoryByTransactionMasterId(
