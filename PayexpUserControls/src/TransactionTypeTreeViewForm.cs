@@ -357,11 +357,11 @@ namespace PayexpUserControls
         /// This handles the given node itself if it is a leaf. Otherwise it checks its children and
         /// recurses into its grandchildren.
         /// </summary>
-        private void GetChildLeafCheckedNodes(TreeNode parent, List<TransactionType> temp)
+        private void GetChildLeafCheckedNodes(TreeNode parent, List<TransactionType> leafNodes)
         {
             if (parent.Checked && parent.Nodes.Count == 0)
             {
-                temp.Add((TransactionType)parent.Tag);
+                leafNodes.Add((TransactionType)parent.Tag);
             }
             else
             {
@@ -369,13 +369,13 @@ namespace PayexpUserControls
                 {
                     if (t.Checked && t.Nodes.Count == 0)
                     {
-                        temp.Add((TransactionType)t.Tag);
+                        leafNodes.Add((TransactionType)t.Tag);
                     }
                     else if (t.Nodes.Count > 0)
                     {
                         foreach (TreeNode tt in t.Nodes)
                         {
-                            GetChildLeafCheckedNodes(tt, temp);
+                            GetChildLeafCheckedNodes(tt, leafNodes);
                         }
                     }
                 }
